@@ -1,0 +1,26 @@
+using UnityEngine;
+using Firebase;
+using Firebase.Messaging;
+
+public class FirebaseNotificationController : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The handlers stay subscribed to static events after this object is destroyed.
+        FirebaseMessaging.TokenReceived += OnTokenReceived;
+        FirebaseMessaging.MessageReceived += OnMessegeReceived;
+
+    }
+
+    public void OnTokenReceived(object sender, TokenReceivedEventArgs token)
+    {
+        Debug.Log("Received Registration Token : " + token.Token);
+    }
+
+    public void OnMessegeReceived(object sender, MessageReceivedEventArgs e)
+    {
+        Debug.Log("Received a new message from : " + e.Message.From);
+    }
+
+}
