@@ -472,7 +472,7 @@ public class characterMovement : MonoBehaviour
     /// Raises the loop's displayed pass count. When it already equals the target shown on the loop
     /// block, or the text is not a number, it resets to "1" for a fresh run of the loop.
     /// </summary>
-    private void donguArttir(GameObject dongu)
+    public static void donguArttir(GameObject dongu)
     {
         Text sayi = dongu.transform.Find(constants.tagBottomObject).Find(constants.nameLoopCurrentNumber)
             .gameObject.GetComponent<Text>();

@@ -37,7 +37,7 @@ public class sounds : MonoBehaviour
     private static string tagName = "sounds";
 
     //Single sound
-    public static AudioSource playSound(string file, bool loop)
+    public static AudioSource playSound(string file, bool loop = false)
     {
         AudioSource source;
         try
