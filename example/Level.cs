@@ -29,17 +29,17 @@ namespace Example
             ["1_1"] = "chest 1.5; stars 1 2",
             ["1_7"] = "key 1; gate 2.5; chest 4.5; stars 4 6",
             ["2_1"] = "obstacle 2.3; chest 5.5; stars 4 6",
-            ["2_3"] = "ball 0.9; enemy 3.5; chest 5.5; stars 6 8",
+            ["2_3"] = "ball 0.9; enemy 3.5; chest 5; stars 6 8",
             ["2_7"] = "boat 1.8; chest 6; stars 4 6",
+            ["2_8"] = "port 1.5; chest 3.5; stars 3 5",
             ["2_9"] = "chest 9.5; stars 8 10",
             ["4_2"] = "obstacle 2.3; chest 5.5; stars 4 6",
-            ["4_3"] = "ball 0.9; enemy 3.5; chest 5.5; stars 6 8",
+            ["4_3"] = "ball 0.9; enemy 3.5; chest 5; stars 6 8",
             ["4_4"] = "boat 1.8; chest 6; stars 4 6",
             ["4_5"] = "key 1; gate 2.5; chest 4.5; stars 4 6",
             ["4_6"] = "key 1; port 2.5; chest 4.5; stars 4 6",
             ["4_7"] = "turn 1.2; chest 2.5; stars 2 4",
             ["4_9"] = "gate 1.5; chest 3.5; stars 3 5",
-            ["4_10"] = "port 1.5; chest 3.5; stars 3 5",
         };
         public const string DefaultField = "chest 2.5; stars 2 4";
 

@@ -108,6 +108,7 @@ namespace Tests
         {
             StartRun();
             Assert.True(Engine.Until(() => GameObject.Find("canvasFinish") != null || GameObject.Find("canvasFailed") != null, seconds), "the run did not end");
+            Engine.Frame();
             return GameObject.Find("canvasFinish") != null ? "finish" : "failed";
         }
 
