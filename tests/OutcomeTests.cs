@@ -226,3 +226,81 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    public class ViewTests : LevelPlay
+    {
+        [Fact]
+        public void SpeedSliderSetsTheGameSpeedWithinItsBounds()
+        {
+            Load("4_8");
+            var speed = Find("speedSlider").GetComponent<Slider>();
+            speed.value = 0;
+            Assert.Equal(0.85f, Time.timeScale, 3);
+            speed.value = 1;
+            Assert.Equal(1.35f, Time.timeScale, 3);
+            speed.value = 0.5f;
+            Assert.Equal(1.1f, Time.timeScale, 3);
+        }
+
+        [Fact]
+        public void MinimizeHidesThePanelsForTouchesOnTheFieldAndMaximizeBringsThemBack()
+        {
+            Load("4_8");
+            Program(constants.walk);
+            var target = Find(constants.nameTargetPanel);
+            Vector3 place = target.transform.localPosition;
+            var camera = Find("Main Camera");
+            Click("btnMinimize");
+            Assert.Null(GameObject.Find(constants.nameInventoryPanel));
+            Assert.Null(GameObject.Find("0"));
+            Assert.Null(GameObject.Find(constants.nameBtnStart));
+            Assert.Null(GameObject.Find("btnStop"));
+            Assert.Null(GameObject.FindWithTag(constants.tagSlider));
+            Assert.Equal(0, target.GetComponent<Image>().color.a);
+            Assert.Equal(place.x - 675, target.transform.localPosition.x);
+            Assert.True(camera.GetComponent<TouchCamera>().enabled);
+
+            Vector3 before = camera.transform.position;
+            Engine.Touches(new Touch { phase = TouchPhase.Moved, position = new Vector2(600, 300), deltaPosition = new Vector2(100, 50) });
+            Engine.Frame();
+            Assert.Equal(before - new Vector3(2, 0, 1), camera.transform.position);
+            Engine.Touches(new Touch { position = new Vector2(500, 300), deltaPosition = new Vector2(-50, 0) },
+                new Touch { position = new Vector2(700, 300), deltaPosition = new Vector2(50, 0) });
+            Engine.Frame();
+            Assert.Equal(50, camera.GetComponent<Camera>().fieldOfView, 3);
+            Engine.Touches();
+
+            Click("btnMaximize");
+            Assert.NotNull(GameObject.Find(constants.nameInventoryPanel));
+            Assert.NotNull(GameObject.Find("0"));
+            Assert.NotNull(GameObject.Find(constants.nameBtnStart));
+            Assert.Null(GameObject.Find("btnMaximize"));
+            Assert.Equal(place, target.transform.localPosition);
+            Assert.Equal(1, target.GetComponent<Image>().color.a);
+            Assert.False(camera.GetComponent<TouchCamera>().enabled);
+            NoErrors();
+        }
+
+        [Fact]
+        public void TheFollowCameraKeepsBehindTheCharacterAndTurnsWithIt()
+        {
+            Load("2_9");
+            Program(constants.walk, constants.turnBack);
+            var cam = Find("followerCam").transform;
+            Vector3 offset = cam.position - Character.transform.position;
+            StartRun();
+            Assert.True(Engine.Until(() => Character.komutSirasi == 1, 10));
+            Engine.Seconds(0.5f);
+            Assert.Equal(offset, cam.position - Character.transform.position);
+            Assert.True(Engine.Until(() => Character.komutSirasi == 2, 10));
+            Engine.Seconds(0.5f);
+            Assert.Equal(3, followerCam.rotating);
+            Assert.InRange(Mathf.Abs(cam.position.x - Character.transform.position.x), 3.5f, 4.5f);
+            Assert.True(Engine.Until(() => followerCam.rotating == 0, 5));
+            Engine.Frame();
+            Assert.Equal(new Vector3(offset.x, offset.y, -offset.z), cam.position - Character.transform.position);
+        }
+    }
+}
