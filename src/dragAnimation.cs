@@ -37,9 +37,11 @@ public class dragAnimation : MonoBehaviour
     public void showDrag(GameObject _draggingObject, GameObject endObject)
     {
         // The clone is placed beside the original, so the real block never moves. Its dragHandler
-        // is turned off so the hint copy cannot be dragged.
+        // is turned off so the hint copy cannot be dragged, and its colliders so that a block the
+        // player drops where the hint slides does not snap onto the copy.
         draggingObject = Instantiate(_draggingObject, _draggingObject.transform.parent);                                            //Dışardan gelen draggingObject referansının bir örneği alınır. Bu referans replace
         draggingObject.GetComponent<dragHandler>().enabled = false;                                                     //edileceği için dupe alınıyor. dupe alınan objenin dragHandler scripti kapatılıyor.
+        foreach (BoxCollider2D collider in draggingObject.GetComponents<BoxCollider2D>()) collider.enabled = false;
         gotoPoint = endObject.transform.Find(constants.nameBottomLeft).gameObject.transform.position;
         startingPoint = _draggingObject.transform.position;
 
