@@ -50,9 +50,9 @@ namespace Example
             Ui.Obj("purchaser").AddComponent<Purchaser>();
             var market = Ui.Canvas("canvasMarket", null, false);
             var events = market.AddComponent<PurchaseEvents>();
-            events.title = Ui.Label("title", market.transform, 640, 600);
-            events.description = Ui.Label("description", market.transform, 640, 500);
-            events.price = Ui.Label("price", market.transform, 640, 420);
+            events.title = Ui.Label("marketTitle", market.transform, 640, 600);
+            events.description = Ui.Label("marketDescription", market.transform, 640, 500);
+            events.price = Ui.Label("marketPrice", market.transform, 640, 420);
             events.buyBtn = Ui.Button("btnBuy", market.transform, 560, 300, events.buyFullVersion).gameObject;
             Ui.Button("btnRestore", market.transform, 720, 300, () => Purchaser.Instance.RestorePurchases());
             Ui.Button("btnCloseMarket", market.transform, 640, 220, events.closeMarketPopup);

@@ -148,6 +148,8 @@ namespace Tests
             Assert.True(Find("btnCat2").GetComponent<Button>().interactable);
             Assert.False(Find("btnCat3").GetComponent<Button>().interactable);
             Assert.True(Find("btnCat4").GetComponent<Button>().interactable);
+            Assert.True(Find("btnDance").GetComponent<Button>().interactable);
+            Assert.Equal("dance", Find(constants.nameDanceBtnImage).GetComponent<Image>().overrideSprite.name);
             Assert.NotEqual("6", Text("starTotal"));
             Engine.Seconds(1.2f);
             Assert.Equal("6", Text("starTotal"));
