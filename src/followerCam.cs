@@ -15,6 +15,8 @@ public class followerCam : MonoBehaviour
 
     void Start()
     {
+        // A run starts with no turn playing, whatever the last run left behind.
+        rotating = 0;
         GameObject characterObject = GameObject.FindGameObjectWithTag(constants.tagCharacter);
         character = characterObject.transform;
         characterAnimator = characterObject.GetComponent<Animator>();

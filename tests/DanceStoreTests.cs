@@ -162,12 +162,12 @@ namespace Tests
             StandInStore.Approve(Purchaser.buyFullVersionProductId);
             var menu = Find("canvasMain");
             Click("btnRestore");
-            Assert.Contains(Engine.Log, l => l.StartsWith("RestorePurchases FAIL. Not supported"));
+            Assert.Contains(Engine.Logged(), l => l.StartsWith("RestorePurchases FAIL. Not supported"));
             Engine.Frame();
             Assert.Same(menu, Find("canvasMain"));
             Engine.Platform = RuntimePlatform.IPhonePlayer;
             Click("btnRestore");
-            Assert.Contains(Engine.Log, l => l.StartsWith("RestorePurchases continuing: True"));
+            Assert.Contains(Engine.Logged(), l => l.StartsWith("RestorePurchases continuing: True"));
             Assert.Equal(constants.prefGetVal, PlayerPrefs.GetInt(constants.prefGet));
             Engine.Frame();
             Assert.NotSame(menu, Find("canvasMain"));
@@ -197,14 +197,14 @@ namespace Tests
 
     public class ServiceTests : Play
     {
-        static bool logged(string line) => SpinWait.SpinUntil(() => { lock (Engine.Log) return Engine.Log.Contains(line); }, 5000);
+        static bool logged(string line) => SpinWait.SpinUntil(() => Engine.Logged().Contains(line), 5000);
 
         [Fact]
         public void NotificationsLogTheCheckTheTokenAndAMessage()
         {
             Load("mainMenu");
             Assert.True(logged("Firebase Ready"));
-            Assert.Contains(Engine.Log, l => l.StartsWith("Received Registration Token : ") && l.Length > 40);
+            Assert.Contains(Engine.Logged(), l => l.StartsWith("Received Registration Token : ") && l.Length > 40);
             FirebaseMessaging.Deliver("teacher");
             Assert.True(logged("Received a new message from : teacher"));
         }
