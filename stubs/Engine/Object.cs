@@ -68,7 +68,6 @@ namespace UnityEngine
         public Transform transform => _transform;
         public GameObject gameObject => this;
         public string tag { get => _tag; set => _tag = value; }
-        public bool CompareTag(string t) => _tag == t;
         public bool activeSelf => _activeSelf;
         public bool activeInHierarchy => _activeSelf && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy);
 
@@ -159,7 +158,6 @@ namespace UnityEngine
         internal bool started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.startCoroutine(this, routine);
-        public void StopAllCoroutines() => Engine.stopCoroutines(this);
     }
 
     public class ScriptableObject : Object

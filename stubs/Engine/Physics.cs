@@ -23,10 +23,7 @@ namespace UnityEngine
         }
     }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-    }
+    public class Rigidbody : Component { }
 
     public class Collision
     {

@@ -41,7 +41,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Engine.log(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Engine.log("Warning: " + message);
         public static void LogError(object message) => Engine.log("Error: " + message);
     }
 
@@ -49,7 +48,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }

@@ -39,7 +39,6 @@ namespace UnityEngine
             return current;
         }
 
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent._children.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (_parent == null) return;
@@ -85,7 +84,6 @@ namespace UnityEngine
             get => _parent == null ? _localPosition : _parent.TransformPoint(_localPosition);
             set => _localPosition = _parent == null ? value : _parent.InverseTransformPoint(value);
         }
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)

@@ -20,7 +20,6 @@ namespace Firebase.Messaging
     public sealed class FirebaseMessage
     {
         public string From { get; internal set; }
-        public string MessageId { get; internal set; }
     }
 
     public sealed class TokenReceivedEventArgs : EventArgs
@@ -54,6 +53,6 @@ namespace Firebase.Messaging
 
         /// <summary>The host's part: a message from the given sender arrives.</summary>
         public static void Deliver(string from)
-            => messageReceived?.Invoke(null, new MessageReceivedEventArgs(new FirebaseMessage { From = from, MessageId = Guid.NewGuid().ToString("N") }));
+            => messageReceived?.Invoke(null, new MessageReceivedEventArgs(new FirebaseMessage { From = from }));
     }
 }
