@@ -24,6 +24,14 @@ namespace Tests
             Assert.Equal(Word(language._threeStarTitle), Text("title"));
             Assert.Equal(Word(language._threeStarDescription), Text("description"));
             Assert.Equal(3, PlayerPrefs.GetInt("4_8"));
+            Click("btnRestart");
+            Engine.Seconds(0.5f);
+            Assert.Null(GameObject.Find("canvasFinish"));
+            Assert.Equal(constants.walk, CodeStart.transform.Find(constants.subD).GetChild(0).tag);
+            Assert.Equal("finish", RunToEnd());
+            Click("btnCategories");
+            Engine.Frame();
+            Assert.Equal("Categories", Engine.activeScene);
             NoErrors();
         }
 
