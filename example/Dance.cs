@@ -62,10 +62,7 @@ namespace Example
             click.dropDanceMusic = Ui.Rect("danceMusic", c2, 1100, 400, 160, 30).AddComponent<Dropdown>();
             click.dropDanceMusic.options = new List<string> { "1", "2", "3" };
             click.dropDanceMusic.onValueChanged.AddListener(v => click.dropDanceValueChanged());
-            click.connectionProblemPanel = Ui.Image("connectionProblemPanel", c2, 640, 360, 500, 300).gameObject;
-            var problem = click.connectionProblemPanel;
-            Ui.Button("btnOk", problem.transform, 0, -100, () => problem.SetActive(false));
-            problem.SetActive(false);
+            click.connectionProblemPanel = Ui.ConnectionProblem(c2);
         }
     }
 }

@@ -146,10 +146,7 @@ namespace Example
             var speed = Ui.Slider("speedSlider", c2, 1100, 60, 0, 1, 0.3f, constants.tagSlider);
             speed.onValueChanged.AddListener(v => click.fastSliderSlide(speed));
             Ui.Button("btnHome", c2, 60, 680, click.goHome);
-            click.connectionProblemPanel = Ui.Image("connectionProblemPanel", c2, 640, 360, 500, 300).gameObject;
-            var problem = click.connectionProblemPanel;
-            Ui.Button("btnOk", problem.transform, 0, -100, () => problem.SetActive(false));
-            problem.SetActive(false);
+            click.connectionProblemPanel = Ui.ConnectionProblem(c2);
 
             var finishCanvas = Ui.Canvas("canvasFinish");
             var finish = finishCanvas.AddComponent<canvasFinish>();

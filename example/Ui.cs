@@ -86,6 +86,15 @@ namespace Example
             return p;
         }
 
+        /// <summary>The hidden panel a level or the dance shows when the connection check fails; OK closes it.</summary>
+        public static GameObject ConnectionProblem(Transform canvas)
+        {
+            var problem = Image("connectionProblemPanel", canvas, 640, 360, 500, 300).gameObject;
+            Button("btnOk", problem.transform, 0, -100, () => problem.SetActive(false));
+            problem.SetActive(false);
+            return problem;
+        }
+
         /// <summary>The music object that every menu scene holds; bgMusic keeps one of them.</summary>
         public static void Music()
         {
