@@ -88,9 +88,6 @@ namespace Example
             public Text startLabel;
             public codeButtons codeButtons;
             public readonly Dictionary<string, Text> labels = new Dictionary<string, Text>();
-            public Button start, stop, minimize, maximize, home;
-            public Slider speed;
-            public GameObject connectionProblem;
         }
 
         /// <summary>The coding canvas (kept through a stop), its panels and the start block "0".</summary>

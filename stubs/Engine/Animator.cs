@@ -1,6 +1,6 @@
 // Stand-in for the game engine's animator (namespace UnityEngine): each trigger name is a state of
 // that name and the resting state is "idle". A trigger takes effect at the animator's next fixed
-// step; a state other than idle ends after its length and returns to idle. State behaviours get
+// step; a state other than idle lasts one game second and returns to idle. State behaviours get
 // OnStateEnter, OnStateMove every fixed step and OnStateExit.
 using System.Collections.Generic;
 using StandIn;
@@ -10,10 +10,9 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         internal string state;
-        internal float elapsed, duration;
+        internal float elapsed;
         public bool IsName(string name) => state == name;
-        public float normalizedTime => duration > 0 ? elapsed / duration : 0;
-        public float length => duration;
+        public float normalizedTime => elapsed;
     }
 
     public class StateMachineBehaviour : ScriptableObject
@@ -30,14 +29,13 @@ namespace UnityEngine
         float elapsed;
         readonly List<string> triggers = new List<string>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly Dictionary<string, float> lengths = new Dictionary<string, float>();
         readonly Dictionary<string, List<StateMachineBehaviour>> stateBehaviours = new Dictionary<string, List<StateMachineBehaviour>>();
 
         public void SetTrigger(string name) => triggers.Add(name);
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-            => new AnimatorStateInfo { state = state, elapsed = elapsed, duration = length(state) };
+            => new AnimatorStateInfo { state = state, elapsed = elapsed };
 
         /// <summary>The host's part (the engine's editor): a behaviour attached to a state.</summary>
         public void AddStateBehaviour(string stateName, StateMachineBehaviour behaviour)
@@ -45,10 +43,6 @@ namespace UnityEngine
             if (!stateBehaviours.TryGetValue(stateName, out var list)) stateBehaviours[stateName] = list = new List<StateMachineBehaviour>();
             list.Add(behaviour);
         }
-        /// <summary>The host's part: a state's length in game seconds (1 unless set).</summary>
-        public void SetStateLength(string stateName, float seconds) => lengths[stateName] = seconds;
-
-        float length(string s) => lengths.TryGetValue(s, out float l) ? l : 1f;
         List<StateMachineBehaviour> of(string s) => stateBehaviours.TryGetValue(s, out var l) ? l : new List<StateMachineBehaviour>();
 
         internal void step(float dt)
@@ -63,7 +57,7 @@ namespace UnityEngine
             elapsed += dt;
             string current = state;
             foreach (var b in of(current)) Engine.guard(() => b.OnStateMove(this, GetCurrentAnimatorStateInfo(0), 0));
-            if (state == current && elapsed >= length(current) - 1e-5f) change(restingState);
+            if (state == current && elapsed >= 1f - 1e-5f) change(restingState);
         }
 
         void change(string next)

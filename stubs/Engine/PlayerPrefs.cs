@@ -56,7 +56,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) => get(key, defaultValue);
         public static string GetString(string key, string defaultValue = "") => get(key, defaultValue);
         public static bool HasKey(string key) => prefs().ContainsKey(key);
-        public static void DeleteAll() { prefs().Clear(); Save(); }
 
         public static void Save()
         {

@@ -71,7 +71,6 @@ namespace UnityEngine
         static float div(float a, float b) => b == 0 ? 0 : a / b;
 
         public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
-        public Quaternion localRotation { get => _localRotation; set => _localRotation = value; }
         public Vector3 localScale { get => _localScale; set => _localScale = value; }
         public Vector3 lossyScale => _parent == null ? _localScale : Vector3.Scale(_parent.lossyScale, _localScale);
         public Quaternion rotation

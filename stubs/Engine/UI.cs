@@ -39,7 +39,6 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public Sprite sprite;
         public Sprite overrideSprite;
     }
 
