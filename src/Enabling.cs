@@ -328,6 +328,11 @@ public class Enabling : MonoBehaviour                                           
         catch { }
         try
         {
+            codeTurnBack.enabled = false;
+        }
+        catch { }
+        try
+        {
             codeJump.enabled = false;
         }
         catch { }
@@ -392,6 +397,11 @@ public class Enabling : MonoBehaviour                                           
         try
         {
             codeTurnRight.enabled = true;
+        }
+        catch { }
+        try
+        {
+            codeTurnBack.enabled = true;
         }
         catch { }
         try

@@ -18,6 +18,8 @@ public class characterMovement1 : MonoBehaviour
 
     void Start()
     {
+        GameObject backgroundMusic = GameObject.Find(constants.nameMenuBgMusic);
+        if (backgroundMusic != null) Destroy(backgroundMusic);
         characterAnimator = GetComponent<Animator>();
     }
 

@@ -228,7 +228,7 @@ public static class language
         // English label fits on one line.
         words.Add(_letscode, new string[] { "Hadi! \n Kodlama Yapalım", "Let's Code" });
         words.Add(_letsdance, new string[] { "Hadi! \n Dans Edelim", "Let's Dance" });
-        words.Add(_exit, new string[] { "Çıkış", "Exit" });
+        words.Add(_exit, new string[] { "ÇIKIŞ", "EXIT" });
         words.Add(_yes, new string[] { "Evet", "Yes" });
         words.Add(_no, new string[] { "Hayır", "No" });
         words.Add(_areyousure, new string[] { "Çıkmak istediğinden emin misin?", "Are you sure you want to exit?" });

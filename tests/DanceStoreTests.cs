@@ -35,7 +35,9 @@ namespace Tests
         [Fact]
         public void StartPlaysTheFiguresInOrderToTheChosenMusic()
         {
-            Load("Dance1");
+            Load("mainMenu");
+            Click("btnLetsDance");
+            Engine.Seconds(0.3f);
             music.value = 2;
             var first = DropAtEnd(Inventory("bd1"));
             var loop = DropAtEnd(Inventory(constants.tagCodeLoop));
@@ -48,6 +50,7 @@ namespace Tests
             var song = GameObject.FindGameObjectsWithTag("sounds").Select(s => s.GetComponent<AudioSource>()).Single(s => s.loop);
             Assert.Equal("3", song.clip.name);
             Assert.True(song.isPlaying);
+            Assert.Null(GameObject.Find(constants.nameMenuBgMusic));
 
             var played = new System.Collections.Generic.List<string>();
             var passes = loop.transform.Find("bottomObject/loopCurrentNumber").GetComponent<Text>();

@@ -1,4 +1,5 @@
 // Jobs 1 to 6: main menu, settings, exit, moving between screens, categories, level choice.
+using System.Globalization;
 using System.Linq;
 using StandIn;
 using UnityEngine;
@@ -19,10 +20,11 @@ namespace Tests
         public void MainMenuShowsTheSavedLanguage()
         {
             PlayerPrefs.SetString(constants.prefLanguage, constants.langTurkish);
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Load("mainMenu");
             Assert.Equal(turkishLetsCode, Text("btnLetsCode"));
             Assert.Equal("Hadi! \n Dans Edelim", Text("btnLetsDance"));
-            Assert.Equal("Çıkış".ToUpper(), Text("btnExit"));
+            Assert.Equal("ÇIKIŞ", Text("btnExit"));
             Assert.Equal("Çıkmak istediğinden emin misin?", Text("textSure"));
             Assert.Equal("AYARLAR", Text("textSettings"));
             Assert.Equal(0, languageDropdown.value);
@@ -39,8 +41,10 @@ namespace Tests
         {
             if (saved != null) PlayerPrefs.SetString(constants.prefLanguage, saved);
             Engine.SystemLanguage = system;
+            CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
             Load("mainMenu");
             Assert.Equal(shownLanguage == 0 ? turkishLetsCode : "Let's Code", Text("btnLetsCode"));
+            Assert.Equal(shownLanguage == 0 ? "ÇIKIŞ" : "EXIT", Text("btnExit"));
             Assert.Equal(shownLanguage, languageDropdown.value);
         }
 
@@ -214,15 +218,20 @@ namespace Tests
             Engine.Seconds(1);
             Assert.InRange(scroll.horizontalNormalizedPosition, 0.25f, 0.35f);
             Engine.Seconds(4);
-            float end = scroll.horizontalNormalizedPosition;
-            Assert.True(end > 1);
+            Assert.Equal(1f, scroll.horizontalNormalizedPosition);
+            Engine.Release(Find("btnRight"));
+            Engine.Press(Find("btnRight"));
             Engine.Seconds(1);
-            Assert.Equal(end, scroll.horizontalNormalizedPosition);
             Engine.Release(Find("btnRight"));
             Engine.Press(Find("btnLeft"));
-            Engine.Seconds(5);
-            Assert.True(scroll.horizontalNormalizedPosition < 0);
+            Engine.Seconds(1);
+            Assert.InRange(scroll.horizontalNormalizedPosition, 0.65f, 0.75f);
+            Engine.Seconds(4);
+            Assert.Equal(0f, scroll.horizontalNormalizedPosition);
             Engine.Release(Find("btnLeft"));
+            Engine.Press(Find("btnRight"));
+            Engine.Seconds(1);
+            Assert.InRange(scroll.horizontalNormalizedPosition, 0.25f, 0.35f);
         }
     }
 }

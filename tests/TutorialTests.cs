@@ -201,6 +201,7 @@ namespace Tests
         {
             Load(level);
             ok();
+            Assert.False(draggable(Inventory(constants.turnBack)));
             Assert.Equal(preset, program);
             Assert.True(arrowAt(Find(constants.nameBtnSart)));
             Assert.False(interactable(section));

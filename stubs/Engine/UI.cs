@@ -97,11 +97,12 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>Normalized positions as set; nothing moves the content.</summary>
+    /// <summary>Normalized positions, kept inside 0..1 like content held within its bounds; nothing moves the content.</summary>
     public class ScrollRect : Behaviour
     {
-        public float horizontalNormalizedPosition;
-        public float verticalNormalizedPosition = 1;
+        float horizontal, vertical = 1;
+        public float horizontalNormalizedPosition { get => horizontal; set => horizontal = Mathf.Clamp01(value); }
+        public float verticalNormalizedPosition { get => vertical; set => vertical = Mathf.Clamp01(value); }
     }
 
     public class Canvas : Behaviour { }
