@@ -7,10 +7,15 @@ public class FirebaseNotificationController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The handlers stay subscribed to static events after this object is destroyed.
         FirebaseMessaging.TokenReceived += OnTokenReceived;
         FirebaseMessaging.MessageReceived += OnMessegeReceived;
 
+    }
+
+    void OnDestroy()
+    {
+        FirebaseMessaging.TokenReceived -= OnTokenReceived;
+        FirebaseMessaging.MessageReceived -= OnMessegeReceived;
     }
 
     public void OnTokenReceived(object sender, TokenReceivedEventArgs token)

@@ -36,7 +36,7 @@ public class animationBehaviour : StateMachineBehaviour
     }
 
     /// <summary>
-    /// Movement uses fixedDeltaTime, so the distance per call ignores the frame length.
+    /// Movement uses deltaTime, so the distance per call follows the length of the animator's step.
     /// </summary>
     public override void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
@@ -116,12 +116,12 @@ public class animationBehaviour : StateMachineBehaviour
                 speed = scriptMovement.runningSpeed;
             }
 
-            character.transform.position = character.transform.position + currentMovement * Time.fixedDeltaTime * speed;
+            character.transform.position = character.transform.position + currentMovement * Time.deltaTime * speed;
         }
         if (stateInfo.IsName(constants.jump) || stateInfo.IsName(constants.flipJump))
         {
-            Vector3 currentMovementForwardJump = scriptMovement.direction * Time.fixedDeltaTime * scriptMovement.jumpingForwardSpeed;
-            Vector3 currentMovementUpJump = new Vector3(0, Time.fixedDeltaTime * scriptMovement.jumpingUpSpeed, 0);
+            Vector3 currentMovementForwardJump = scriptMovement.direction * Time.deltaTime * scriptMovement.jumpingForwardSpeed;
+            Vector3 currentMovementUpJump = new Vector3(0, Time.deltaTime * scriptMovement.jumpingUpSpeed, 0);
             character.transform.position = character.transform.position + currentMovementForwardJump + currentMovementUpJump;
         }
     }

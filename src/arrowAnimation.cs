@@ -54,7 +54,7 @@ public class arrowAnimation : MonoBehaviour
         arrowImage.enabled = false;
     }
 
-    void Start()
+    void Awake()
     {
         arrowImage = GetComponent<Image>();
     }

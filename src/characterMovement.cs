@@ -284,14 +284,14 @@ public class characterMovement : MonoBehaviour
     }
     /// <summary>
     /// Each step waits 0.1 s and moves 0.01 of the normalized range, until the block drops below
-    /// the limit or the panel reaches 0.
+    /// the limit or the panel reaches 1.
     /// </summary>
     IEnumerator slideUpTargetScroll(GameObject aktifKomut, float ustNokta)
     {
         float slideMiktar = 0.01f;
         do
         {
-            if (scrollTargetPanel.verticalNormalizedPosition <= 0)
+            if (scrollTargetPanel.verticalNormalizedPosition >= 1)
             {
                 break;
             }
@@ -335,9 +335,7 @@ public class characterMovement : MonoBehaviour
         }
         if (col.gameObject.tag == constants.tagEnemy)
         {
-            // This assumes currentEnemy was set by first entering a fire area. Without that it is
-            // null and this line throws.
-            currentEnemy.GetComponent<Animator>().SetTrigger(constants.animationAttack);
+            col.gameObject.GetComponent<Animator>().SetTrigger(constants.animationAttack);
             characterAnimator.SetTrigger(constants.defeated);
             Debug.Log("Düşmana Çarptı (Kaybettin)");
             kaybettin = true;

@@ -154,7 +154,8 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
 
     private void OnTriggerExit2D(Collider2D col)
     {
-        snapped = false;
+        if (col.gameObject == willSnapObject)
+            snapped = false;
     }
 
     void yapistir(GameObject suruklenen, GameObject willSnap)
@@ -210,7 +211,7 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
         {
             yield return new WaitForSeconds(0.01f);
             this.scrollTargetPanel.verticalNormalizedPosition -= slideMiktar;
-        } while (!(lastObject.transform.position.y > altsinir));
+        } while (!(lastObject.transform.position.y > altsinir) && this.scrollTargetPanel.verticalNormalizedPosition > 0);
     }
 
     //loopun içine yazılan blokların toplam yüksekliğine göre loopun sizePicker'ını düzenler.

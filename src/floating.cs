@@ -28,14 +28,13 @@ public class floating : MonoBehaviour
             {
                 goingUp = false;
                 floatTimer = 0f;
-                // Only the goingUp-to-down switch negates the speed, so the speed sign flips once
-                // per full cycle of two phases.
                 floatSpeed *= -1;
             }
             else if (!goingUp && (floatTimer >= floatRate))
             {
                 goingUp = true;
                 floatTimer = 0f;
+                floatSpeed *= -1;
             }
         }
         else

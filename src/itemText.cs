@@ -31,6 +31,7 @@ public class itemText : MonoBehaviour {
             bitti = true;
 
              Debug.Log("BİTTİ");           
+            return;
         }
         scaleTimer += Time.deltaTime;
 

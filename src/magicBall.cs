@@ -44,11 +44,10 @@ public class magicBall : MonoBehaviour {
     }
     void OnTriggerEnter(Collider col) {
         if (col.gameObject.tag == constants.tagEnemy) {
-            // Acts on the character's current enemy rather than the collider that was hit, and
-            // turns its collider off so it cannot trigger again.
-            scriptMovement.currentEnemy.GetComponent<Animator>().SetTrigger(constants.animationDead);
-            scriptMovement.currentEnemy.GetComponent<BoxCollider>().enabled = false;
-            Destroy(scriptMovement.currentEnemy, 2.5f);
+            // Acts on the enemy that was hit, and turns its collider off so it cannot trigger again.
+            col.gameObject.GetComponent<Animator>().SetTrigger(constants.animationDead);
+            col.gameObject.GetComponent<BoxCollider>().enabled = false;
+            Destroy(col.gameObject, 2.5f);
             Destroy(gameObject, 0.5f);
         }
     }

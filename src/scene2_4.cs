@@ -118,6 +118,7 @@ public class scene2_4 : MonoBehaviour
                     stopTutorial = true;
                     // Unlocks both preplaced blocks and the if, then restores every button and
                     // block.
+                    firstObject.GetComponent<dragHandler>().enabled = true;
                     lastObject.GetComponent<dragHandler>().enabled = true;
                     ifCode.GetComponent<dragHandler>().enabled = true;
                     enabling.allCodeEnable();

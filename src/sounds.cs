@@ -62,7 +62,6 @@ public class sounds : MonoBehaviour
     public static IEnumerator playSoundTimes(string file, int adet, float delay)
     {
         GameObject obj = Instantiate(Resources.Load(directoryName + "/" + prefabName)) as GameObject;
-        obj.tag = tagName;
         AudioSource source = obj.GetComponent<AudioSource>();
         source.clip = Resources.Load(directoryName + "/" + file) as AudioClip;
 
@@ -73,6 +72,7 @@ public class sounds : MonoBehaviour
             source.Play();
         }
 
+        obj.tag = tagName;
         garbageCollector();
     }
 

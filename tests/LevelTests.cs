@@ -94,6 +94,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ALongProgramScrollsDownToItsEndAndThenLetsThePlayerScrollBack()
+        {
+            Load("4_8");
+            var scroll = Find(constants.nameScrollTarget).GetComponent<ScrollRect>();
+            for (int i = 0; i < 14; i++) DropAtEnd(Inventory(constants.walk));
+            Assert.True(Engine.Until(() => scroll.verticalNormalizedPosition == 0, 20));
+            Engine.Seconds(0.5f);
+            scroll.verticalNormalizedPosition = 1;
+            Engine.Seconds(1);
+            Assert.Equal(1, scroll.verticalNormalizedPosition);
+            NoErrors();
+        }
+
+        [Fact]
         public void BlocksDroppedOutsideTheProgramAreThrownAwayOrGoBack()
         {
             Load("4_8");

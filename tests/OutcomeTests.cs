@@ -161,6 +161,19 @@ namespace Tests
         }
 
         [Fact]
+        public void UseMagicBeforeTheGuardsAreaKnocksOutTheGuardItHits()
+        {
+            Load("4_3");
+            Program(constants.walk, constants.magicAttack);
+            var enemy = GameObject.FindWithTag(constants.tagEnemy);
+            StartRun();
+            Assert.True(Engine.Until(() => !enemy.GetComponent<BoxCollider>().enabled, 10));
+            Engine.Frame();
+            Assert.True(enemy.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(constants.animationDead));
+            NoErrors();
+        }
+
+        [Fact]
         public void UseMagicWithoutABallShowsTheCharacterHasNone()
         {
             Load("4_8");

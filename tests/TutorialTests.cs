@@ -220,6 +220,7 @@ namespace Tests
             tick();
             Assert.False(handShown);
             Assert.True(draggable(ifBlock));
+            Assert.All(Enumerable.Range(0, preset.Length), i => Assert.True(draggable(placed(i))));
             Assert.True(interactable(constants.nameBtnStart));
             Assert.Equal(preset.Append(constants.tagCodeif).Append("  " + command), program);
             NoErrors();
