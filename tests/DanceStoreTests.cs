@@ -1,4 +1,4 @@
-// Jobs 16 to 19: dance mode, buying the full version, notifications, video.
+// Dance mode, buying the full version, notifications, video.
 using System.Linq;
 using System.Threading;
 using Example;

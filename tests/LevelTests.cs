@@ -1,4 +1,4 @@
-// Jobs 7 to 14: the coding screen, building a program, running it, winning, failing, the field's
+// The coding screen, building a program, running it, winning, failing, the field's
 // objects, stop and edit again, speed and field view.
 using System.Linq;
 using StandIn;

@@ -1,4 +1,4 @@
-// Jobs 1 to 6: main menu, settings, exit, moving between screens, categories, level choice.
+// Main menu, settings, exit, moving between screens, categories, level choice.
 using System.Globalization;
 using System.Linq;
 using StandIn;

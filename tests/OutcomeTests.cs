@@ -1,4 +1,4 @@
-// Jobs 10 to 13: winning, failing, the field's keys, gates, magic, obstacles and boat, stop and
+// Winning, failing, the field's keys, gates, magic, obstacles and boat, stop and
 // edit again.
 using System.Linq;
 using StandIn;

@@ -1,4 +1,4 @@
-// Job 15: the level tutorials, played step by step as they ask.
+// The level tutorials, played step by step as they ask.
 using System.Linq;
 using StandIn;
 using UnityEngine;
