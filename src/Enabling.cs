@@ -15,9 +15,9 @@ public class Enabling : MonoBehaviour                                           
     //bütün nesneleri kapatıp açmak için allDisable() ve allEnable() fonksiyonları vardır
     //allDisable kendi içindeki bütün nesneleri kapatır - allEnable tam tersi açmaktadır.
     //ayrıca tek tek nesneleri kapatıp açmak için enableBtnStart() ve disableBtnStart() fonksiyonları bütün nesneler için ayrı ayrı aynı isim yapısında oluşturulmuştur
-    private UnityEngine.UI.ScrollRect scrollInventory;
-    private UnityEngine.UI.ScrollRect scrollTarget;
-    private UnityEngine.UI.Button btnStart, btnMinimize, btnHareket, btnYonlendirme, btnSart, btnDongu, btnBos;                  //tüm butonlar
+    private ScrollRect scrollInventory;
+    private ScrollRect scrollTarget;
+    private Button btnStart, btnMinimize, btnHareket, btnYonlendirme, btnSart, btnDongu, btnBos;                  //tüm butonlar
     private dragHandler codeWalk, codeRun, codeTurnLeft, codeTurnRight, codeTurnBack, codeJump, codeUseMagic, codeGetOnBoat;    //bütün kodlar
     /// <summary>
     /// All condition blocks share one tag. They are collected as an array and told apart by the tag

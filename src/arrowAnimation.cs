@@ -61,7 +61,7 @@ public class arrowAnimation : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (!animate == true)
+        if (!animate)
         {
             arrowImage.enabled = false;
             return;

@@ -269,7 +269,7 @@ public class characterMovement : MonoBehaviour
         // The active block is kept between half the screen height plus one block height and the
         // full screen height by scrolling the panel toward it.
         float maxPosition = (float)Screen.height / 2 + aktifKomut.GetComponent<RectTransform>().rect.height;
-        float minPosition = (float)Screen.height;
+        float minPosition = Screen.height;
         float position = aktifKomut.transform.position.y;
         if (position < maxPosition)
         {

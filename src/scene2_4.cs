@@ -44,8 +44,8 @@ public class scene2_4 : MonoBehaviour
 
     void Start()
     {
-        enabling = (Enabling)this.GetComponent(typeof(Enabling));
-        codeButtonsScript = (codeButtons)GameObject.FindWithTag(constants.tagCodeButtons).GetComponent(typeof(codeButtons));
+        enabling = GetComponent<Enabling>();
+        codeButtonsScript = GameObject.FindWithTag(constants.tagCodeButtons).GetComponent<codeButtons>();
         tutorialPanel = gameObject.transform.Find(constants.nameTutorialPanel).gameObject;
         description = tutorialPanel.transform.Find(constants.nameDescription).gameObject.GetComponent<Text>();
         arrow = GameObject.FindGameObjectWithTag(constants.tagArrow);

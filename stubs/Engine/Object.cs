@@ -103,7 +103,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>()
         {
@@ -134,7 +133,6 @@ namespace UnityEngine
         public override string name { get => _go.name; set => _go.name = value; }
         public string tag { get => _go.tag; set => _go.tag = value; }
         public T GetComponent<T>() => _go.GetComponent<T>();
-        public Component GetComponent(Type type) => _go.GetComponent(type);
         public T[] GetComponents<T>() => _go.GetComponents<T>();
         public T GetComponentInChildren<T>() => _go.GetComponentInChildren<T>();
 
