@@ -287,7 +287,7 @@ public class autoPaste : MonoBehaviour
     /// </summary>
     public static GameObject getLastObject()
     {
-        GameObject codeStart = GameObject.FindGameObjectWithTag("codeStart");
+        GameObject codeStart = GameObject.FindGameObjectWithTag(constants.tagCodeStart);
         while (true)
         {
             try

@@ -18,16 +18,16 @@ public class clicks : MonoBehaviour
     }
 
     public void loadLevelCat1Scene(){
-        StartCoroutine(sahneYukle("LevelCat1"));        
+        StartCoroutine(sahneYukle(constants.levelCatName1));        
     }
     public void loadLevelCat2Scene(){
-        StartCoroutine(sahneYukle("LevelCat2"));        
+        StartCoroutine(sahneYukle(constants.levelCatName2));        
     }
     public void loadLevelCat3Scene(){
-        StartCoroutine(sahneYukle("LevelCat3"));        
+        StartCoroutine(sahneYukle(constants.levelCatName3));        
     }
     public void loadLevelCat4Scene(){
-        StartCoroutine(sahneYukle("LevelCat4"));        
+        StartCoroutine(sahneYukle(constants.levelCatName4));        
     }
     public void loadMainMenuScene()
     {

@@ -496,7 +496,7 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
     // onun bottomObject'ini döndürür. loop bloklarından değil ise kendisi objenin ekleneceği gameObject'i döndürür
     public GameObject getLastObject()
     {
-        GameObject obj = GameObject.FindGameObjectWithTag("codeStart");
+        GameObject obj = GameObject.FindGameObjectWithTag(constants.tagCodeStart);
 
         while (true)
         {
