@@ -208,7 +208,6 @@ public class animationBehaviour : StateMachineBehaviour
         if (stateInfo.IsName(constants.turnBack))
         {
             followerCam.rotating = 0;
-            Vector3 firstDirection = scriptMovement.direction;
             scriptMovement.direction = scriptMovement.direction * -1;
             character.transform.Rotate(new Vector3(0, 180, 0));
         }

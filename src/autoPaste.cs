@@ -295,8 +295,7 @@ public class autoPaste : MonoBehaviour
                 GameObject subChild = constants.getChildWithName(codeStart, constants.subD);
                 if (subChild.transform.childCount > 0)
                 {
-                    GameObject otherSubChild = subChild.transform.GetChild(0).gameObject;
-                    codeStart = otherSubChild;
+                    codeStart = subChild.transform.GetChild(0).gameObject;
                 }
                 else
                 {

@@ -197,16 +197,8 @@ public class characterMovement : MonoBehaviour
         else if (aktifKomutTag == constants.jump)
         {
             sounds.playSound(sounds._jump);
-            if (komutSirasi > 0)
-            {
-                characterAnimator.SetTrigger(constants.jump);
-                animationPlaying = true;
-            }
-            else
-            {
-                characterAnimator.SetTrigger(constants.jump);
-                animationPlaying = true;
-            }
+            characterAnimator.SetTrigger(constants.jump);
+            animationPlaying = true;
             try
             {
                 // The obstacle's collider is switched off so the jump does not register as a

@@ -191,7 +191,6 @@ public class clickButton : MonoBehaviour
         // state.
         firstTargetPanelColor = targetPanel.GetComponent<Image>().color;
         targetPanel.GetComponent<Image>().color = new Color(temp.r, temp.g, temp.b, 0);
-        var target = targetPanel.GetComponent<RectTransform>().rect;
         firstTargetPanelPos = targetPanel.GetComponent<RectTransform>().localPosition;
         // The target panel is slid 675 units left and made transparent rather than deactivated, so
         // its blocks stay in the hierarchy for reading.
@@ -387,7 +386,6 @@ public class clickButton : MonoBehaviour
             GameObject d = constants.getChildWithName(firstObject , constants.insideD);
             if (d.transform.childCount > 0)
             {
-                GameObject top = constants.getChildWithName(firstObject , constants.nameTopObject);
                 listeyiSirala(d.transform.GetChild(0).gameObject);
             }
         }
@@ -403,11 +401,9 @@ public class clickButton : MonoBehaviour
                 tmp = d.transform.GetChild(0).gameObject;
 
 
-                // These results are discarded. Every block reached through the sub chain is
-                // recorded with the if and loop parents of firstObject, which is correct because
-                // blocks chained under one another share the same enclosing container.
-                getifObject(tmp);
-                getLoopObject(tmp);
+                // Every block reached through the sub chain is recorded with the if and loop
+                // parents of firstObject, because blocks chained under one another share the same
+                // enclosing container.
                 isFirstinLoop = false;
 
 
@@ -445,7 +441,6 @@ public class clickButton : MonoBehaviour
                     GameObject d3 = constants.getChildWithName(tmp, constants.insideD);
                     if (d3.transform.childCount > 0)
                     {
-                        GameObject top = constants.getChildWithName(tmp, constants.nameTopObject);
                         listeyiSirala(d3.transform.GetChild(0).gameObject);
                     }
                 }
@@ -479,8 +474,6 @@ public class clickButton : MonoBehaviour
         // not multiplied by their count, unlike listeyiSirala. The caller must reset nesneSayisi
         // to 0 first.
         nesneSayisi = nesneSayisi + 1;
-        GameObject ifParentObj = getifObject(firstObject);
-        GameObject loopParentObj = getLoopObject(firstObject);
 
 
 
@@ -519,10 +512,6 @@ public class clickButton : MonoBehaviour
             if (d.transform.childCount > 0)
             {
                 tmp = d.transform.GetChild(0).gameObject;
-
-
-                ifParentObj = getifObject(tmp);
-                loopParentObj = getLoopObject(tmp);
 
 
                 nesneSayisi = nesneSayisi + 1;

@@ -161,7 +161,6 @@ public class clickButton1 : MonoBehaviour
         Color a = targetPanel.GetComponent<Image>().color;
         firstTargetPanelColor = targetPanel.GetComponent<Image>().color;
         targetPanel.GetComponent<Image>().color = new Color(a.r, a.g, a.b, 0);
-        Rect targetPanelrect = targetPanel.GetComponent<RectTransform>().rect;
         firstTargetPanelPos = targetPanel.GetComponent<RectTransform>().localPosition;
         // Moves the panel 775 units left and makes it fully transparent while the run plays.
         targetPanel.GetComponent<RectTransform>().localPosition = new Vector3(firstTargetPanelPos.x - 775, 0, 0);
@@ -293,7 +292,6 @@ public class clickButton1 : MonoBehaviour
             GameObject ifin = constants.getChildWithName(firstObject, constants.insideD);
             if (ifin.transform.childCount > 0)
             {
-                GameObject ifTop = constants.getChildWithName(firstObject, constants.nameTopObject);
                 listeyiSirala(ifin.transform.GetChild(0).gameObject);
             }
         }
@@ -305,8 +303,6 @@ public class clickButton1 : MonoBehaviour
             if (subd.transform.childCount > 0)
             {
                 lastObject = subd.transform.GetChild(0).gameObject;
-                GameObject objectinif = getifObject(lastObject);
-                GameObject objectinLoop = getLoopObject(lastObject);
 
                 // Enclosing-block info stays that of firstObject, since siblings in one chain
                 // share the same enclosing if and loop.
@@ -338,7 +334,6 @@ public class clickButton1 : MonoBehaviour
                     GameObject ifin = constants.getChildWithName(lastObject, constants.insideD);
                     if (ifin.transform.childCount > 0)
                     {
-                        GameObject ifTop = constants.getChildWithName(lastObject, constants.nameTopObject);
                         listeyiSirala(ifin.transform.GetChild(0).gameObject);
                     }
                 }
@@ -357,8 +352,6 @@ public class clickButton1 : MonoBehaviour
     public void nesneSayisiBul(GameObject firstObject)
     {
         nesneSayisi++;
-        GameObject firstObjectinif = getifObject(firstObject);
-        GameObject firstObjectinLoop = getLoopObject(firstObject);
 
         if (firstObject.tag == constants.tagCodeLoop)
         {
@@ -385,8 +378,6 @@ public class clickButton1 : MonoBehaviour
             if (subd.transform.childCount > 0)
             {
                 lastObject = subd.transform.GetChild(0).gameObject;
-                GameObject objectinif = getifObject(lastObject);
-                GameObject objectinLoop = getLoopObject(lastObject);
 
                 nesneSayisi++;
                 if (lastObject.tag == constants.tagCodeLoop)

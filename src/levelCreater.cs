@@ -109,7 +109,7 @@ public class levelCreater : MonoBehaviour
     {
         GameObject go = Instantiate(levelButtonPrefab, this.gameObject.transform);
         go.GetComponent<RectTransform>().anchoredPosition = new Vector2(xPos, yPos);
-        constants.getChildWithName(go, "text").GetComponent<Text>().text = levelText.ToString();
+        constants.getChildWithName(go, "text").GetComponent<Text>().text = levelText;
 
         GameObject star1 = constants.getChildWithName(go, "star1");
         GameObject star2 = constants.getChildWithName(go, "star2");
@@ -140,6 +140,6 @@ public class levelCreater : MonoBehaviour
     {
         GameObject go = Instantiate(lockButtonPrefab, this.gameObject.transform);
         go.GetComponent<RectTransform>().anchoredPosition = new Vector2(xPos, yPos);
-        constants.getChildWithName(go, "text").GetComponent<Text>().text = levelText.ToString();
+        constants.getChildWithName(go, "text").GetComponent<Text>().text = levelText;
     }
 }

@@ -120,7 +120,6 @@ public class scene2_7 : MonoBehaviour {
         arrowAnim.showArrow(btnSart, arrowAnimation.arrowRightLeft);
         lastObject = autoPaste.snapFromTo(GameObject.FindWithTag(constants.walk), GameObject.FindWithTag(constants.tagCodeStart));
         tutorialPanel.SetActive(false);
-        tutorialPanel.SetActive(false);
         enabling.allDisable();
         enabling.allCodeDisable();
         enabling.enableBtnSart();
