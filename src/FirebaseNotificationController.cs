@@ -8,14 +8,14 @@ public class FirebaseNotificationController : MonoBehaviour
     void Start()
     {
         FirebaseMessaging.TokenReceived += OnTokenReceived;
-        FirebaseMessaging.MessageReceived += OnMessegeReceived;
+        FirebaseMessaging.MessageReceived += OnMessageReceived;
 
     }
 
     void OnDestroy()
     {
         FirebaseMessaging.TokenReceived -= OnTokenReceived;
-        FirebaseMessaging.MessageReceived -= OnMessegeReceived;
+        FirebaseMessaging.MessageReceived -= OnMessageReceived;
     }
 
     public void OnTokenReceived(object sender, TokenReceivedEventArgs token)
@@ -23,7 +23,7 @@ public class FirebaseNotificationController : MonoBehaviour
         Debug.Log("Received Registration Token : " + token.Token);
     }
 
-    public void OnMessegeReceived(object sender, MessageReceivedEventArgs e)
+    public void OnMessageReceived(object sender, MessageReceivedEventArgs e)
     {
         Debug.Log("Received a new message from : " + e.Message.From);
     }

@@ -63,8 +63,8 @@ public class animationBehaviour : StateMachineBehaviour
                 {
                     // An out-of-range komutSirasi throws and is swallowed, which skips the stop at
                     // the end of the list.
-                    string currenTag = clickButton.siraliListe[scriptMovement.komutSirasi].obj.tag;
-                    if (currenTag == constants.turnBack || currenTag == constants.turnLeft || currenTag == constants.turnRight)
+                    string currentTag = clickButton.siraliListe[scriptMovement.komutSirasi].obj.tag;
+                    if (currentTag == constants.turnBack || currentTag == constants.turnLeft || currentTag == constants.turnRight)
                     {
                         Debug.Log("Dönüş Alanında");
                         animator.SetTrigger(constants.idle);

@@ -287,23 +287,23 @@ public class autoPaste : MonoBehaviour
     /// </summary>
     public static GameObject getLastObject()
     {
-        GameObject codeStart = GameObject.FindGameObjectWithTag(constants.tagCodeStart);
+        GameObject lastObject = GameObject.FindGameObjectWithTag(constants.tagCodeStart);
         while (true)
         {
             try
             {
-                GameObject subChild = constants.getChildWithName(codeStart, constants.subD);
+                GameObject subChild = constants.getChildWithName(lastObject, constants.subD);
                 if (subChild.transform.childCount > 0)
                 {
-                    codeStart = subChild.transform.GetChild(0).gameObject;
+                    lastObject = subChild.transform.GetChild(0).gameObject;
                 }
                 else
                 {
-                    if(codeStart.tag == constants.tagCodeif || codeStart.tag == constants.tagCodeLoop)
+                    if(lastObject.tag == constants.tagCodeif || lastObject.tag == constants.tagCodeLoop)
                     {
-                        return constants.getChildWithName(codeStart, constants.nameBottomObject);
+                        return constants.getChildWithName(lastObject, constants.nameBottomObject);
                     }
-                    return codeStart;
+                    return lastObject;
                 }
             }
             catch

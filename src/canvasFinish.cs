@@ -39,31 +39,31 @@ public class canvasFinish : MonoBehaviour
         star2.SetActive(false);
         star3.SetActive(false);
 
-        int returning;
+        int starCount;
         // The thresholds are inclusive upper bounds, checked smallest first. With
         // treeStarMinCodeCount 5 and twoStarMinCodeCount 8, a count of 5 gives three stars, 6 to 8
         // give two and 9 gives one.
         if (nesneAdet <= treeStarMinCodeCount)
         {
             titleObject.text = language.getWord(language._threeStarTitle);
-            returning = 3;
+            starCount = 3;
         }
         else if (nesneAdet <= twoStarMinCodeCount)
         {
             titleObject.text = language.getWord(language._twoStarTitle);
-            returning = 2;
+            starCount = 2;
         }
         else
         {
             titleObject.text = language.getWord(language._oneStarTitle);
-            returning = 1;
+            starCount = 1;
         }
 
         string catNumber = constants.getActiveSceneCatNumber();
         string scNumber = constants.getActiveSceneNumber();
         // The grade is stored under the level's scene name, and each finish overwrites it, so a
         // worse replay replaces a better earlier score.
-        PlayerPrefs.SetInt(constants.getSceneName(catNumber, scNumber), returning);
+        PlayerPrefs.SetInt(constants.getSceneName(catNumber, scNumber), starCount);
 
         // The branch tests here must match the ones above, or the stars shown will differ from the
         // grade saved.

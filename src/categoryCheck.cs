@@ -21,18 +21,18 @@ public class categoryCheck : MonoBehaviour
 
         // Every lookup uses cat1LevelCount as the level number, so it checks the last level of
         // categories 1, 2 and 3 as if all had that many levels.
-        int itemp = yildizSayisi(constants.getSceneName("1", constants.cat1LevelCount.ToString()));
-        int dongu = yildizSayisi(constants.getSceneName("2", constants.cat1LevelCount.ToString()));
-        int sartlar = yildizSayisi(constants.getSceneName("3", constants.cat1LevelCount.ToString()));
-        if (itemp > 0) //cat1
+        int cat1Yildiz = yildizSayisi(constants.getSceneName("1", constants.cat1LevelCount.ToString()));
+        int cat2Yildiz = yildizSayisi(constants.getSceneName("2", constants.cat1LevelCount.ToString()));
+        int cat3Yildiz = yildizSayisi(constants.getSceneName("3", constants.cat1LevelCount.ToString()));
+        if (cat1Yildiz > 0)
         {
             cat2Btn.GetComponent<Button>().interactable = true;
         }
-        if (dongu > 0)
+        if (cat2Yildiz > 0)
         {
             cat3Btn.GetComponent<Button>().interactable = true;
         }
-        if (sartlar > 0)
+        if (cat3Yildiz > 0)
         {
             cat4Btn.GetComponent<Button>().interactable = true;
         }

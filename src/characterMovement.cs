@@ -260,17 +260,17 @@ public class characterMovement : MonoBehaviour
         komutSirasi++;
         // The active block is kept between half the screen height plus one block height and the
         // full screen height by scrolling the panel toward it.
-        float maxPosition = (float)Screen.height / 2 + aktifKomut.GetComponent<RectTransform>().rect.height;
-        float minPosition = Screen.height;
+        float ortaNokta = (float)Screen.height / 2 + aktifKomut.GetComponent<RectTransform>().rect.height;
+        float ustNokta = Screen.height;
         float position = aktifKomut.transform.position.y;
-        if (position < maxPosition)
+        if (position < ortaNokta)
         {
-            StartCoroutine(slideDownTargetScroll(aktifKomut, maxPosition));
-            Debug.Log("Aktif Komuty : " + position + " - Orta Nokta : " + maxPosition);
+            StartCoroutine(slideDownTargetScroll(aktifKomut, ortaNokta));
+            Debug.Log("Aktif Komuty : " + position + " - Orta Nokta : " + ortaNokta);
         }
-        if (position > minPosition)
+        if (position > ustNokta)
         {
-            StartCoroutine(slideUpTargetScroll(aktifKomut, minPosition));
+            StartCoroutine(slideUpTargetScroll(aktifKomut, ustNokta));
         }
 
     }

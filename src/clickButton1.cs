@@ -425,7 +425,7 @@ public class clickButton1 : MonoBehaviour
     {
         GameObject lastObject = obj;
         GameObject parent;
-        GameObject Case;
+        GameObject loopObject;
         while (true)
         {
             try
@@ -440,23 +440,23 @@ public class clickButton1 : MonoBehaviour
                 {
                     if (parent.transform.parent.gameObject.tag == constants.tagCodeLoop)
                     {
-                        Case = parent.transform.parent.gameObject;
+                        loopObject = parent.transform.parent.gameObject;
                         break;
                     }
 
                     lastObject = parent.transform.parent.gameObject;
                     continue;
                 }
-                Case = null;
+                loopObject = null;
                 break;
             }
             catch
             {
-                Case = null;
+                loopObject = null;
                 break;
             }
         }
-        return Case;
+        return loopObject;
     }
     /// <summary>
     /// Same climb as getLoopObject, but it stops at the nearest enclosing if block.
@@ -465,7 +465,7 @@ public class clickButton1 : MonoBehaviour
     {
         GameObject lastObject = obj;
         GameObject parent;
-        GameObject Case;
+        GameObject ifObject;
         while (true)
         {
             try
@@ -480,7 +480,7 @@ public class clickButton1 : MonoBehaviour
                 {
                     if (parent.transform.parent.gameObject.tag == constants.tagCodeif)
                     {
-                        Case = parent.transform.parent.gameObject;
+                        ifObject = parent.transform.parent.gameObject;
                         break;
                     }
 
@@ -488,16 +488,16 @@ public class clickButton1 : MonoBehaviour
                     continue;
                 }
 
-                Case = null;
+                ifObject = null;
                 break;
             }
             catch
             {
-                Case = null;
+                ifObject = null;
                 break;
             }
         }
-        return Case;
+        return ifObject;
     }
     /// <summary>
     /// True for a block sitting directly in a body, except one inside an if body when the loop's

@@ -36,13 +36,13 @@ public class countAnim : MonoBehaviour
         int animationRate = end - start;
         // When end equals start, this division yields infinity, but the loop never runs, so no
         // wait takes place.
-        float waitMs = duration / animationRate;
+        float waitSeconds = duration / animationRate;
 
         textForAnimation.text = start.ToString();
 
         for (int i = start; i < end; i++)
         {
-            yield return new WaitForSeconds(waitMs);
+            yield return new WaitForSeconds(waitSeconds);
             textForAnimation.text = (i + 1).ToString();
         }
     }

@@ -62,13 +62,13 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
             trashPanel.SetActive(true);
 
             if (this.gameObject.transform.parent.name == constants.subD) {
-                GameObject loopX = this.gameObject.transform.parent.parent.gameObject;
-                if (loopX.tag == constants.tagCodeLoop || loopX.tag == constants.tagCodeif)
+                GameObject upperObject = this.gameObject.transform.parent.parent.gameObject;
+                if (upperObject.tag == constants.tagCodeLoop || upperObject.tag == constants.tagCodeif)
                 {
-                    openBottomCollider(constants.getChildWithName(loopX, constants.nameBottomObject));
+                    openBottomCollider(constants.getChildWithName(upperObject, constants.nameBottomObject));
                 } else
                 {
-                    openBottomCollider(loopX);
+                    openBottomCollider(upperObject);
                 }
             }
             else if (this.gameObject.transform.parent.name == constants.insideD) {
@@ -182,7 +182,7 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
 
         sounds.playSound(sounds._snap, false);
 
-        Transform x = constants.getChildWithName(willSnap, constants.nameBottomLeft).transform;
+        Transform willSnapBottomLeft = constants.getChildWithName(willSnap, constants.nameBottomLeft).transform;
         Vector3 offset = Vector3.zero;
 
         if (suruklenen.tag == constants.tagCodeLoop || suruklenen.tag == constants.tagCodeif)
@@ -192,7 +192,7 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
             offset = (suruklenenLeftTop.position - suruklenenLeftBottom.position);
         }
 
-        suruklenen.transform.position = (x.position - offset);
+        suruklenen.transform.position = (willSnapBottomLeft.position - offset);
 
         float sinirAltSS = (Screen.height * 0.3f);
         if (suruklenen != null)
@@ -226,7 +226,7 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
 
         Vector2 totalOffset = Vector2.zero;
         RectTransform loopCentik = constants.getChildWithName(loopObject, constants.nameCentik).GetComponent<RectTransform>();
-        RectTransform looplast2index = constants.getChildWithName(loopObject, constants.nameCentik2).GetComponent<RectTransform>();
+        RectTransform loopCentik2 = constants.getChildWithName(loopObject, constants.nameCentik2).GetComponent<RectTransform>();
 
         for (int i = 0; i < inLoopObject.Count; i++) {
             if (inLoopObject[i].tag == constants.tagCodeLoop || inLoopObject[i].tag == constants.tagCodeif){
@@ -237,9 +237,9 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
 
                 totalOffset +=  self.sizeDelta + bottom.sizeDelta + top.sizeDelta - loopCentik.sizeDelta - bottomofBottom;
             } else {
-                RectTransform direc = inLoopObject[i].GetComponent<RectTransform>();
+                RectTransform inLoopRect = inLoopObject[i].GetComponent<RectTransform>();
 
-                totalOffset += direc.sizeDelta - loopCentik.sizeDelta;
+                totalOffset += inLoopRect.sizeDelta - loopCentik.sizeDelta;
             }
         }
 
@@ -247,9 +247,9 @@ public class dragHandler : MonoBehaviour, IDragHandler, IEndDragHandler, IBeginD
         {
             totalOffset.y = minLoopSpace;
         }
-        totalOffset -= looplast2index.sizeDelta;
-        RectTransform xRect = loopObject.GetComponent<RectTransform>();
-        xRect.sizeDelta = new Vector2(xRect.sizeDelta.x, totalOffset.y);
+        totalOffset -= loopCentik2.sizeDelta;
+        RectTransform loopRect = loopObject.GetComponent<RectTransform>();
+        loopRect.sizeDelta = new Vector2(loopRect.sizeDelta.x, totalOffset.y);
     }
 
     // suruklenen objeden en ust loopu halkasını bulur

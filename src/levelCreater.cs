@@ -39,8 +39,8 @@ public class levelCreater : MonoBehaviour
         }
         // Content width is the number of columns times farkx plus the margin; for 10 levels that
         // is 5 * farkx + 120.
-        float tarifle_scroll_size = Mathf.Ceil(levelCount / 2f) * farkx + baslangicBoslugu;
-        GetComponent<RectTransform>().sizeDelta = new Vector2(tarifle_scroll_size, GetComponent<RectTransform>().sizeDelta.y);
+        float scroll_size = Mathf.Ceil(levelCount / 2f) * farkx + baslangicBoslugu;
+        GetComponent<RectTransform>().sizeDelta = new Vector2(scroll_size, GetComponent<RectTransform>().sizeDelta.y);
         bool secilecekseviyebelli = false;
         // When every level has stars, the scroll target stays at the last level.
         int secilecekseviye = levelCount;
@@ -100,7 +100,7 @@ public class levelCreater : MonoBehaviour
         }
         // Position is a fraction of the total content width and is assigned directly as the
         // normalized scroll value.
-        float x_pos = scroll_kacta / tarifle_scroll_size;
+        float x_pos = scroll_kacta / scroll_size;
         panelScroll.horizontalNormalizedPosition = x_pos;
         Debug.Log(x_pos);
     }

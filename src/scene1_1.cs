@@ -107,8 +107,8 @@ public class scene1_1 : MonoBehaviour
     /// </summary>
     public void closeFirstTutorialPanel()
     {
-        GameObject turnBack = GameObject.FindWithTag(constants.walk);
-        dragAnim.showDrag(turnBack, GameObject.FindGameObjectWithTag(constants.tagCodeStart));
+        GameObject walkObj = GameObject.FindWithTag(constants.walk);
+        dragAnim.showDrag(walkObj, GameObject.FindGameObjectWithTag(constants.tagCodeStart));
         tutorialPanel.SetActive(false);
         enabling.allDisable();
     }

@@ -63,9 +63,9 @@ public class scene1_10 : MonoBehaviour
         if (codeButtonsScript.yonlendirmeClickedForTutorial && yonlendirmeClicked == false)
         {
             yonlendirmeClicked = true;
-            GameObject turnLeftObj = GameObject.FindWithTag(constants.turnBack);
+            GameObject turnBackObj = GameObject.FindWithTag(constants.turnBack);
             arrowAnim.stopArrowAnimation();
-            dragAnim.showDrag(turnLeftObj, secondObject);
+            dragAnim.showDrag(turnBackObj, secondObject);
         }
 
         // getLastObject can return null. This check also fires when the sequence ends in a loop's
@@ -104,8 +104,8 @@ public class scene1_10 : MonoBehaviour
         firstObject = autoPaste.snapFromTo(GameObject.FindWithTag(constants.walk), GameObject.FindWithTag(constants.tagCodeStart));
         secondObject = autoPaste.snapFromTo(GameObject.FindWithTag(constants.turnRight), firstObject);
 
-        GameObject hareketButonu = GameObject.FindWithTag(constants.tagBtnYon);
-        arrowAnim.showArrow(hareketButonu, arrowAnimation.arrowRightLeft);
+        GameObject yonlendirmeButonu = GameObject.FindWithTag(constants.tagBtnYon);
+        arrowAnim.showArrow(yonlendirmeButonu, arrowAnimation.arrowRightLeft);
 
         tutorialPanel.SetActive(false);
         enabling.allDisable();

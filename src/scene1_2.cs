@@ -107,8 +107,8 @@ public class scene1_2 : MonoBehaviour
 
     public void closeFirstTutorialPanel()
     {
-        GameObject hareketButonu = GameObject.FindWithTag(constants.tagBtnYon);
-        arrowAnim.showArrow(hareketButonu, arrowAnimation.arrowRightLeft);
+        GameObject yonlendirmeButonu = GameObject.FindWithTag(constants.tagBtnYon);
+        arrowAnim.showArrow(yonlendirmeButonu, arrowAnimation.arrowRightLeft);
 
         // The walk block is placed for the player and locked, so the drag hint always has a fixed
         // target.

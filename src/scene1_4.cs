@@ -122,8 +122,8 @@ public class scene1_4 : MonoBehaviour
     
     public void closeFirstTutorialPanel()
     {
-        GameObject hareketButonu = GameObject.FindWithTag(constants.tagBtnYon);
-        arrowAnim.showArrow(hareketButonu, arrowAnimation.arrowRightLeft);
+        GameObject yonlendirmeButonu = GameObject.FindWithTag(constants.tagBtnYon);
+        arrowAnim.showArrow(yonlendirmeButonu, arrowAnimation.arrowRightLeft);
 
         firstAddedObj = autoPaste.snapFromTo(GameObject.FindWithTag(constants.walk), GameObject.FindWithTag(constants.tagCodeStart));
         firstAddedObj.GetComponent<dragHandler>().enabled = false;
