@@ -246,10 +246,7 @@ namespace Tests
             NoErrors();
         }
     }
-}
 
-namespace Tests
-{
     public class ViewTests : LevelPlay
     {
         [Fact]
